@@ -1,0 +1,25 @@
+using UnityEngine;
+[System.Serializable]
+public class HeroTrailFollower : MonoBehaviour {
+	public Transform Hero;
+
+	// Use this for initialization
+	public HeroTrailFollower () {}
+	public virtual void Awake () {
+	}
+
+	public virtual void Start () {
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		float zz = Hero.position.z-20;
+
+		float num = zz;
+		Vector3 vect = transform.position;
+
+		num = zz;
+		vect.z = num;
+		transform.position = vect;
+	}
+}

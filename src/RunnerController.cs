@@ -1,0 +1,207 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves an obstacle or monster toward the hero and runs the collision, camera fall and save
+/// sequence.
+/// </summary>
+[System.Serializable]
+public class RunnerController : MonoBehaviour {
+	public float times;
+	public float zspeed ;
+	public Transform target;
+	public Transform sound;
+	public Transform boomsound;
+	public float width;
+	public Transform cameras;
+	public float scores ;
+	public float ZOffset;
+	public static float alpha;
+	public static bool gameover;
+	public float left;
+	
+	public GameObject explosion;
+
+	// Use this for initialization
+	public RunnerController () {
+		times = 5;
+		zspeed = 0.1F;
+		width = 3;
+		ZOffset = 2;
+	}
+
+	public virtual void Start () {
+		// Non-oil objects get their rotation quaternion's y component set to 180 directly, not an
+		// angle in degrees.
+		if (transform.tag == "oil") {
+			if (moster.level == 10 && gameover == false) {
+				// Exact float match with the spawn height that wave 10 uses on its right-hand
+				// side.
+				if (transform.position.y == 1.79F) left = 1;
+				else left = -1;
+				print(transform.position.y);
+				if (transform.name != "Flame") {
+					float num = left*7;
+
+					Vector3 vect = transform.constantForce.torque;
+
+					num = left*7;
+					vect.z = num;
+					transform.constantForce.torque = vect;
+				}
+			}
+				
+		} else {
+			int num2 = 180;
+
+			Quaternion quat = transform.rotation;
+
+			num2 = 180;
+			quat.y = num2;
+			transform.rotation = quat;
+		}
+		// Static, and reset by every new obstacle's Start.
+		gameover = false;
+		alpha = 0;
+		if (transform.tag != "oil") animation.wrapMode = WrapMode.Loop;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		// Brings monsters to y 0: rising 20 per second from below and falling 60 per second from
+		// above.
+		if (transform.tag != "oil") {
+			if (transform.position.y < -1 ) {
+				float col = transform.position.y+20*Time.deltaTime;
+				
+				Vector3 pos = transform.position;
+				
+				pos.y = col;
+				transform.position = pos;
+			}
+			
+			if (transform.position.y > 1 ) {
+				float col = transform.position.y-60*Time.deltaTime;
+				
+				Vector3 pos = transform.position;
+				
+				pos.y = col;
+				transform.position = pos;
+			}
+			
+			if (Mathf.Abs(transform.position.y) < 1 ) {
+				int col = 0;
+				
+				Vector3 pos = transform.position;
+				
+				pos.y = col;
+				transform.position = pos;
+			}
+		}
+			
+			
+		float num = transform.position.z - zspeed*Time.deltaTime*10;
+
+		Vector3 vect = transform.position;
+
+		num = transform.position.z - zspeed*Time.deltaTime*10;
+		vect.z = num;
+		transform.position = vect;
+
+		// In wave 10 the oil slides sideways toward the side set by left, scaled by the hero's
+		// current speed.
+		if (moster.level == 10 && gameover == false) {
+
+			float num2 = transform.position.x-zspeed*Time.deltaTime*4.2F*left*HeroMovement.mSpeed/34;
+
+			Vector3 vect2 = transform.position;
+
+			num2 = transform.position.x-zspeed*Time.deltaTime*4.2F*left*HeroMovement.mSpeed/34;
+			vect2.x = num2;
+			transform.position = vect2;
+		}
+
+		// Checked only within 3 units of the hero's z plus the offset. A miss destroys the object.
+		if (Mathf.Abs(transform.position.z - target.position.z - ZOffset) < 3) {
+
+			// Once gameover is set, any object reaching the hero triggers the fall, whatever its
+			// x.
+			if (Mathf.Abs(transform.position.x - target.position.x) < width || gameover == true) {
+				HeroMovement.mSpeed = 0;
+
+
+				zspeed = 0;
+				// Sound, explosion and sinking happen only for the first hit.
+				if (gameover == false) {
+					if (transform.tag != "oil") cameras.audio.Play(); else {
+						boomsound.audio.Play();
+						Instantiate(explosion, transform.position, transform.rotation);
+						int col = -8;
+
+						Vector3 pos2 = transform.position;
+
+						col = -8;
+						pos2.y = col;
+						transform.position = pos2;
+					}
+					gameover = true;
+				}
+				// The camera sinks 3.6 per second until it is at or below 2.8, then the fade
+				// finishes.
+				if (cameras.position.y > 2.8F) {
+					if (moster.level <6.5F)
+					if (transform.tag != "oil") animation.Play("Attack_2");
+
+					alpha = alpha + 0.32F*Time.deltaTime;
+
+					float col = cameras.position.y-3.6F*Time.deltaTime;
+
+					Vector3 pos = cameras.position;
+
+					col = cameras.position.y-3.6F*Time.deltaTime;
+					pos.y = col;
+					cameras.position = pos;
+
+					float col2 = transform.position.y-1.8F*Time.deltaTime;
+
+					Vector3 pos2 = transform.position;
+
+					col2 = transform.position.y-1.8F*Time.deltaTime;
+					pos2.y = col2;
+					transform.position = pos2;
+
+					transform.Rotate(0,(transform.position.x - target.position.x)*Time.deltaTime*4,0);
+
+					float col3 = sound.position.z-18*Time.deltaTime;
+
+					Vector3 pos3 = sound.position;
+
+					col3 = sound.position.z-18*Time.deltaTime;
+					pos3.z = col3;
+					sound.position = pos3;
+					cameras.Rotate(-50*Time.deltaTime,(transform.position.x - target.position.x)*Time.deltaTime*4,0);
+
+
+
+					
+				} else {
+					alpha = alpha + 0.2F*Time.deltaTime;
+					
+					// After the sinking stops, alpha must also climb past 1.2 before the score and
+					// wave are saved and the gameover scene loads.
+					if (alpha>1.2F) {						
+						scores = score.times;
+						PlayerPrefs.SetString("score",""+scores);
+						PlayerPrefs.SetString("moster",""+moster.level);
+						PlayerPrefs.Save();
+						Application.LoadLevel("gameover");
+					}
+				}
+				
+				
+				
+				
+				HeroMovement.gameover = true;
+			}else Destroy(gameObject);
+		}
+	}
+}

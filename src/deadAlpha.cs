@@ -1,0 +1,85 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class deadAlpha : MonoBehaviour
+{
+	/// <summary>
+	/// Both blood overlays start hidden, and each sound may play once.
+	/// </summary>
+	public virtual void Start()
+	{
+		sound1B = false;
+		sound2B = false;
+		starts = 1;
+		int a = 0;
+		Color color = ((Component)blood1).guiTexture.color;
+		color.a = a;
+		((Component)blood1).guiTexture.color = color;
+
+		int num = 0;
+		Color color4 = ((Component)blood2).guiTexture.color;
+		color4.a = num;
+		((Component)blood2).guiTexture.color = color4;
+		float a2 = RunnerController.alpha;
+		Color color6 = guiTexture.color;
+		color6.a = a2;
+		guiTexture.color = color6;
+	}
+
+	public virtual void Update()
+	{
+		// First this overlay fades from alpha 1 to 0 over about one second. After that it follows
+		// RunnerController.alpha.
+		if (starts > 0)
+		{
+			starts -= 1f * Time.deltaTime;
+			Color color = guiTexture.color;
+			color.a = starts;
+			guiTexture.color = color;
+		}
+		else
+		{
+			// Blood1 appears only once alpha passes 0.55. At alpha 0.8 its alpha is 1.0.
+			float num3 = RunnerController.alpha * 4 - 2.2f;
+			Color color3 = ((Component)blood1).guiTexture.color;
+			color3.a = num3;
+			((Component)blood1).guiTexture.color = color3;
+			float num5 = RunnerController.alpha / 2.4f;
+			Color color5 = guiTexture.color;
+			color5.a = num5;
+			guiTexture.color = color5;
+
+			// sound2 plays once when alpha passes 0.45. sound1 plays once when alpha passes 0.25.
+			if (RunnerController.alpha * 4 - 1.8f > 0 && !sound1B)
+			{
+				((Component)sound2).audio.Play();
+				sound1B = true;
+			}
+			if (RunnerController.alpha * 4 - 1f > 0 && !sound2B)
+			{
+				((Component)sound1).audio.Play();
+				sound2B = true;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public Transform blood1;
+
+	public Transform blood2;
+
+	public Transform sound1;
+
+	public Transform sound2;
+
+	public bool sound1B;
+
+	public bool sound2B;
+
+	private float starts;
+}
