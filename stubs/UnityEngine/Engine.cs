@@ -341,7 +341,7 @@ namespace UnityEngine
 				file = value;
 				prefs.Clear();
 				if (value != null && System.IO.File.Exists(value))
-					foreach (var line in System.IO.File.ReadAllLines(value)) prefs[line.Split('\t')[0]] = line.Split('\t')[1];
+					foreach (var pair in System.IO.File.ReadAllLines(value).Select(line => line.Split('\t'))) prefs[pair[0]] = pair[1];
 			}
 		}
 
