@@ -47,7 +47,7 @@ namespace UnityEngine
 			var scripts = Objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 			foreach (var s in scripts.Where(s => !s.started)) { s.started = true; Send(s, "Start"); }
 			foreach (var s in scripts) Send(s, "Update");
-			Physics();
+			Simulate();
 			GUI.drawn.Clear();
 			foreach (var s in scripts) { GUI.color = Color.white; GUI.skin = null; Send(s, "OnGUI"); }
 			GUI.click = null; Input.buttons.Clear(); Input.axes.Clear();
@@ -69,7 +69,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Moves each Rigidbody by its velocity; a box collider that comes to overlap another gets OnCollisionEnter on both objects.</summary>
-		static void Physics()
+		static void Simulate()
 		{
 			var colliders = Objects.Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
 			foreach (var body in Objects.Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null).ToList())
@@ -302,12 +302,13 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text)
 		{
-			drawn.Add("button " + position + " \"" + text + "\" alpha " + color.a.ToString("0.##", CultureInfo.InvariantCulture));
+			Record("button " + position + " \"" + text + "\"");
 			return click is Vector2 p && position.Contains(p);
 		}
 
-		public static void DrawTexture(Rect position, Texture image) =>
-			drawn.Add("texture " + position + " " + image?.name + " alpha " + color.a.ToString("0.##", CultureInfo.InvariantCulture));
+		public static void DrawTexture(Rect position, Texture image) => Record("texture " + position + " " + image?.name);
+
+		static void Record(string what) => drawn.Add(what + " alpha " + color.a.ToString("0.##", CultureInfo.InvariantCulture));
 	}
 
 	public static class AudioListener
