@@ -30,8 +30,7 @@ public class RunnerController : MonoBehaviour {
 	}
 
 	public virtual void Start () {
-		// Non-oil objects get their rotation quaternion's y component set to 180 directly, not an
-		// angle in degrees.
+		// Non-oil objects are turned to 180 degrees about y.
 		if (transform.tag == "oil") {
 			if (moster.level == 10 && gameover == false) {
 				// Exact float match with the spawn height that wave 10 uses on its right-hand
@@ -56,7 +55,7 @@ public class RunnerController : MonoBehaviour {
 			Quaternion quat = transform.rotation;
 
 			num2 = 180;
-			quat.y = num2;
+			quat = Quaternion.Euler(quat.eulerAngles.x, num2, quat.eulerAngles.z);
 			transform.rotation = quat;
 		}
 		// Static, and reset by every new obstacle's Start.

@@ -42,6 +42,7 @@ public class gameover : MonoBehaviour
 		if (PlayerPrefs.GetString("rank1")==string.Empty)PlayerPrefs.SetString("rank1","0");
 		if (PlayerPrefs.GetString("rank2")==string.Empty)PlayerPrefs.SetString("rank2","0");
 		if (PlayerPrefs.GetString("rank3")==string.Empty)PlayerPrefs.SetString("rank3","0");
+		if (PlayerPrefs.GetString("total")==string.Empty)PlayerPrefs.SetString("total","0");
 		PlayerPrefs.Save();
 		
 		rank1 = UnityBuiltins.parseInt(PlayerPrefs.GetString("rank1"));

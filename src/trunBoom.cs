@@ -34,7 +34,7 @@ public class trunBoom : MonoBehaviour {
 		Quaternion quat = transform.rotation;
 
 		num = 180;
-		quat.y = num;
+		quat = Quaternion.Euler(quat.eulerAngles.x, num, quat.eulerAngles.z);
 		transform.rotation = quat;
 		
 		// Holds this object at a fixed height of 2.3.

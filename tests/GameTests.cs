@@ -256,9 +256,10 @@ public class GameTests
 			Do("frames 1");
 			Assert.Equal(ranks, Ranks());
 		}
-		Play("gameover", "total=0", "score=50");
+		Play("gameover", "score=50");
 		Do("frames 1");
 		Assert.Equal("50 0 0", Ranks());
+		Assert.Equal("50", PlayerPrefs.GetString("total"));
 	}
 
 	[Fact]

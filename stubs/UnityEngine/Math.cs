@@ -48,6 +48,12 @@ namespace UnityEngine
 		/// <summary>Degrees about z, then x, then y.</summary>
 		public static Quaternion Euler(float x, float y, float z) => About(new Vector3(0, 1, 0), y) * About(new Vector3(1, 0, 0), x) * About(new Vector3(0, 0, 1), z);
 
+		/// <summary>The degrees that Euler takes to give this rotation.</summary>
+		public Vector3 eulerAngles => new Vector3(
+			MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1)) * 180 / MathF.PI,
+			MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y)) * 180 / MathF.PI,
+			MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z)) * 180 / MathF.PI);
+
 		static Quaternion About(Vector3 axis, float degrees)
 		{
 			var s = MathF.Sin(degrees * MathF.PI / 360);
