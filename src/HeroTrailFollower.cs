@@ -13,13 +13,8 @@ public class HeroTrailFollower : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		float zz = Hero.position.z-20;
-
-		float num = zz;
 		Vector3 vect = transform.position;
-
-		num = zz;
-		vect.z = num;
+		vect.z = Hero.position.z-20;
 		transform.position = vect;
 	}
 }

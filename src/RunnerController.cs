@@ -39,23 +39,15 @@ public class RunnerController : MonoBehaviour {
 				else left = -1;
 				print(transform.position.y);
 				if (transform.name != "Flame") {
-					float num = left*7;
-
 					Vector3 vect = transform.constantForce.torque;
-
-					num = left*7;
-					vect.z = num;
+					vect.z = left*7;
 					transform.constantForce.torque = vect;
 				}
 			}
 				
 		} else {
-			int num2 = 180;
-
 			Quaternion quat = transform.rotation;
-
-			num2 = 180;
-			quat = Quaternion.Euler(quat.eulerAngles.x, num2, quat.eulerAngles.z);
+			quat = Quaternion.Euler(quat.eulerAngles.x, 180, quat.eulerAngles.z);
 			transform.rotation = quat;
 		}
 		// Static, and reset by every new obstacle's Start.
@@ -70,52 +62,35 @@ public class RunnerController : MonoBehaviour {
 		// above.
 		if (transform.tag != "oil") {
 			if (transform.position.y < -1 ) {
-				float col = transform.position.y+20*Time.deltaTime;
-				
 				Vector3 pos = transform.position;
-				
-				pos.y = col;
+				pos.y = transform.position.y+20*Time.deltaTime;
 				transform.position = pos;
 			}
 			
 			if (transform.position.y > 1 ) {
-				float col = transform.position.y-60*Time.deltaTime;
-				
 				Vector3 pos = transform.position;
-				
-				pos.y = col;
+				pos.y = transform.position.y-60*Time.deltaTime;
 				transform.position = pos;
 			}
 			
 			if (Mathf.Abs(transform.position.y) < 1 ) {
-				int col = 0;
-				
 				Vector3 pos = transform.position;
-				
-				pos.y = col;
+				pos.y = 0;
 				transform.position = pos;
 			}
 		}
 			
 			
-		float num = transform.position.z - zspeed*Time.deltaTime*10;
-
 		Vector3 vect = transform.position;
-
-		num = transform.position.z - zspeed*Time.deltaTime*10;
-		vect.z = num;
+		vect.z = transform.position.z - zspeed*Time.deltaTime*10;
 		transform.position = vect;
 
 		// In wave 10 the oil slides sideways toward the side set by left, scaled by the hero's
 		// current speed.
 		if (moster.level == 10 && gameover == false) {
 
-			float num2 = transform.position.x-zspeed*Time.deltaTime*4.2F*left*HeroMovement.mSpeed/34;
-
 			Vector3 vect2 = transform.position;
-
-			num2 = transform.position.x-zspeed*Time.deltaTime*4.2F*left*HeroMovement.mSpeed/34;
-			vect2.x = num2;
+			vect2.x = transform.position.x-zspeed*Time.deltaTime*4.2F*left*HeroMovement.mSpeed/34;
 			transform.position = vect2;
 		}
 
@@ -134,12 +109,8 @@ public class RunnerController : MonoBehaviour {
 					if (transform.tag != "oil") cameras.audio.Play(); else {
 						boomsound.audio.Play();
 						Instantiate(explosion, transform.position, transform.rotation);
-						int col = -8;
-
 						Vector3 pos2 = transform.position;
-
-						col = -8;
-						pos2.y = col;
+						pos2.y = -8;
 						transform.position = pos2;
 					}
 					gameover = true;
@@ -152,30 +123,18 @@ public class RunnerController : MonoBehaviour {
 
 					alpha = alpha + 0.32F*Time.deltaTime;
 
-					float col = cameras.position.y-3.6F*Time.deltaTime;
-
 					Vector3 pos = cameras.position;
-
-					col = cameras.position.y-3.6F*Time.deltaTime;
-					pos.y = col;
+					pos.y = cameras.position.y-3.6F*Time.deltaTime;
 					cameras.position = pos;
 
-					float col2 = transform.position.y-1.8F*Time.deltaTime;
-
 					Vector3 pos2 = transform.position;
-
-					col2 = transform.position.y-1.8F*Time.deltaTime;
-					pos2.y = col2;
+					pos2.y = transform.position.y-1.8F*Time.deltaTime;
 					transform.position = pos2;
 
 					transform.Rotate(0,(transform.position.x - target.position.x)*Time.deltaTime*4,0);
 
-					float col3 = sound.position.z-18*Time.deltaTime;
-
 					Vector3 pos3 = sound.position;
-
-					col3 = sound.position.z-18*Time.deltaTime;
-					pos3.z = col3;
+					pos3.z = sound.position.z-18*Time.deltaTime;
 					sound.position = pos3;
 					cameras.Rotate(-50*Time.deltaTime,(transform.position.x - target.position.x)*Time.deltaTime*4,0);
 

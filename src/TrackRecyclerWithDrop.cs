@@ -13,38 +13,22 @@ public class TrackRecyclerWithDrop : MonoBehaviour {
 	/// </summary>
 	public virtual void Update () {
 		if (transform.position.y < -0.2F) {			
-			float yy = transform.position.y+0.1F;
-
-			float num3 = yy;
-
 			Vector3 vect3 = transform.position;
-
-			num3 = yy;
-			vect3.y = num3;
+			vect3.y = transform.position.y+0.1F;
 
 			transform.position = vect3;
 		}
 		// Recycled 400 ahead once 220 behind, then dropped to -7.2 so it rises into place in front
 		// of the hero.
 		if (transform.position.z < Hero.position.z - 220) {
-			float zz = transform.position.z + 400;
-
-			float num = zz;
 			Vector3 vect = transform.position;
-
-			num = zz;
-			vect.z = num;
+			vect.z = transform.position.z + 400;
 			transform.position = vect;
 			
 
 
-			float yy = -7.2F;
-
-			float num2 = yy;
 			Vector3 vect2 = transform.position;
-			
-			num2 = yy;
-			vect2.y = num2;
+			vect2.y = -7.2F;
 			transform.position = vect2;
 			
 		}

@@ -13,18 +13,15 @@ public class deadAlpha : MonoBehaviour
 		sound1B = false;
 		sound2B = false;
 		starts = 1;
-		int a = 0;
 		Color color = ((Component)blood1).guiTexture.color;
-		color.a = a;
+		color.a = 0;
 		((Component)blood1).guiTexture.color = color;
 
-		int num = 0;
 		Color color4 = ((Component)blood2).guiTexture.color;
-		color4.a = num;
+		color4.a = 0;
 		((Component)blood2).guiTexture.color = color4;
-		float a2 = RunnerController.alpha;
 		Color color6 = guiTexture.color;
-		color6.a = a2;
+		color6.a = RunnerController.alpha;
 		guiTexture.color = color6;
 	}
 
@@ -42,13 +39,11 @@ public class deadAlpha : MonoBehaviour
 		else
 		{
 			// Blood1 appears only once alpha passes 0.55. At alpha 0.8 its alpha is 1.0.
-			float num3 = RunnerController.alpha * 4 - 2.2f;
 			Color color3 = ((Component)blood1).guiTexture.color;
-			color3.a = num3;
+			color3.a = RunnerController.alpha * 4 - 2.2f;
 			((Component)blood1).guiTexture.color = color3;
-			float num5 = RunnerController.alpha / 2.4f;
 			Color color5 = guiTexture.color;
-			color5.a = num5;
+			color5.a = RunnerController.alpha / 2.4f;
 			guiTexture.color = color5;
 
 			// sound2 plays once when alpha passes 0.45. sound1 plays once when alpha passes 0.25.

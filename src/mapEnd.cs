@@ -11,23 +11,12 @@ public class mapEnd : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		float zz = transform.position.z + 3*Time.deltaTime;
-
-		float num = zz;
 		Vector3 vect = transform.position;
-
-
-		num = zz;
-		vect.z = num;
+		vect.z = transform.position.z + 3*Time.deltaTime;
 		transform.position = vect;
 		if (transform.position.z>180) {
-			int zzz = -220;
-
-			float num2 = zzz;
 			Vector3 vect2 = transform.position;
-			
-			num2 = zzz;
-			vect2.z = num2;
+			vect2.z = -220;
 			transform.position = vect2;
 		}
 

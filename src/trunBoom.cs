@@ -29,21 +29,13 @@ public class trunBoom : MonoBehaviour {
 		gameover = false;
 		alpha = 0;
 
-		int num = 180;
-
 		Quaternion quat = transform.rotation;
-
-		num = 180;
-		quat = Quaternion.Euler(quat.eulerAngles.x, num, quat.eulerAngles.z);
+		quat = Quaternion.Euler(quat.eulerAngles.x, 180, quat.eulerAngles.z);
 		transform.rotation = quat;
 		
 		// Holds this object at a fixed height of 2.3.
-		float col = 2.3F;
-		
 		Vector3 pos = transform.position;
-		
-		col = 2.3F;
-		pos.y = col;
+		pos.y = 2.3F;
 		transform.position = pos;
 	}
 	
@@ -54,12 +46,8 @@ public class trunBoom : MonoBehaviour {
 		
 			
 			
-		float num = transform.position.z - zspeed*Time.deltaTime*10;
-
 		Vector3 vect = transform.position;
-
-		num = transform.position.z - zspeed*Time.deltaTime*10;
-		vect.z = num;
+		vect.z = transform.position.z - zspeed*Time.deltaTime*10;
 		transform.position = vect;
 
 		// Within 3 units on z and within width on x, this ends the run. If x is not within width,
@@ -79,20 +67,12 @@ public class trunBoom : MonoBehaviour {
 				if (cameras.position.y > 2.8F) {
 					alpha = alpha + 0.32F*Time.deltaTime;
 
-					float col = cameras.position.y-3.6F*Time.deltaTime;
-
 					Vector3 pos = cameras.position;
-
-					col = cameras.position.y-3.6F*Time.deltaTime;
-					pos.y = col;
+					pos.y = cameras.position.y-3.6F*Time.deltaTime;
 					cameras.position = pos;
 
-					float col3 = sound.position.z-18*Time.deltaTime;
-
 					Vector3 pos3 = sound.position;
-
-					col3 = sound.position.z-18*Time.deltaTime;
-					pos3.z = col3;
+					pos3.z = sound.position.z-18*Time.deltaTime;
 					sound.position = pos3;
 				} else {
 					alpha = alpha + 0.2F*Time.deltaTime;
