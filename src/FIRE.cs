@@ -18,7 +18,7 @@ public class FIRE : MonoBehaviour
 			Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
 			rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, speed));
 			// Stops the projectile from hitting the shooter's root collider.
-			UnityEngine.Physics.IgnoreCollision(((Collider)transform.root.collider), ((Collider)rigidbody.collider));
+			UnityEngine.Physics.IgnoreCollision(transform.root.collider, rigidbody.collider);
 		}
 	}
 

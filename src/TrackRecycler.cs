@@ -14,9 +14,8 @@ public class TrackRecycler : MonoBehaviour {
 		// Once this piece falls 200 units behind the hero it jumps 400 ahead, so the pieces
 		// together must span 400 units.
 		if (transform.position.z < Hero.position.z - 200) {
-			float num = transform.position.z + 400;
 			Vector3 vector = transform.position;
-			vector.z = num;
+			vector.z = transform.position.z + 400;
 			transform.position = vector;
 		}
 	}

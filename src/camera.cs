@@ -29,9 +29,8 @@ public class camera : MonoBehaviour
 		// Bobbing freezes once either game-over flag is set.
 		if (RunnerController.gameover == false && trunBoom.gameover == false)
 		{
-			float num = transform.position.y - walking * 3 * Time.deltaTime;
 			Vector3 vector = transform.position;
-			vector.y = num;
+			vector.y = transform.position.y - walking * 3 * Time.deltaTime;
 			transform.position = vector;
 		}
 	}

@@ -13,13 +13,13 @@ public class deadAlpha : MonoBehaviour
 		sound1B = false;
 		sound2B = false;
 		starts = 1;
-		Color color = ((Component)blood1).guiTexture.color;
+		Color color = blood1.guiTexture.color;
 		color.a = 0;
-		((Component)blood1).guiTexture.color = color;
+		blood1.guiTexture.color = color;
 
-		Color color4 = ((Component)blood2).guiTexture.color;
+		Color color4 = blood2.guiTexture.color;
 		color4.a = 0;
-		((Component)blood2).guiTexture.color = color4;
+		blood2.guiTexture.color = color4;
 		Color color6 = guiTexture.color;
 		color6.a = RunnerController.alpha;
 		guiTexture.color = color6;
@@ -39,9 +39,9 @@ public class deadAlpha : MonoBehaviour
 		else
 		{
 			// Blood1 appears only once alpha passes 0.55. At alpha 0.8 its alpha is 1.0.
-			Color color3 = ((Component)blood1).guiTexture.color;
+			Color color3 = blood1.guiTexture.color;
 			color3.a = RunnerController.alpha * 4 - 2.2f;
-			((Component)blood1).guiTexture.color = color3;
+			blood1.guiTexture.color = color3;
 			Color color5 = guiTexture.color;
 			color5.a = RunnerController.alpha / 2.4f;
 			guiTexture.color = color5;
@@ -49,12 +49,12 @@ public class deadAlpha : MonoBehaviour
 			// sound2 plays once when alpha passes 0.45. sound1 plays once when alpha passes 0.25.
 			if (RunnerController.alpha * 4 - 1.8f > 0 && !sound1B)
 			{
-				((Component)sound2).audio.Play();
+				sound2.audio.Play();
 				sound1B = true;
 			}
 			if (RunnerController.alpha * 4 - 1f > 0 && !sound2B)
 			{
-				((Component)sound1).audio.Play();
+				sound1.audio.Play();
 				sound2B = true;
 			}
 		}

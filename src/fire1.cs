@@ -18,7 +18,7 @@ public class fire1 : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter()
 	{
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 		Application.LoadLevel("page1");
 	}
 
