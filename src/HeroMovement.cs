@@ -10,11 +10,11 @@ public class HeroMovement : MonoBehaviour {
 	public float zSpeed ;
 	public float rSpeed ;
 	public static float mSpeed=40;
-	private float rrSpeed;
+	private float sideSpeed;
 	
 	public static bool gameover;
 
-	private float volumes;
+	private float volume;
 	
 	public HeroMovement () {
 		zSpeed = 40;
@@ -24,10 +24,10 @@ public class HeroMovement : MonoBehaviour {
 	
 	public virtual void Start () {
 
-		rrSpeed = rSpeed;
+		sideSpeed = rSpeed;
 		gameover = false;
 
-		volumes = 0;
+		volume = 0;
 		// Audio starts muted and fades in by 0.75 per second, so it reaches full volume after
 		// about 1.3 seconds.
 		AudioListener.volume = 0;
@@ -38,9 +38,9 @@ public class HeroMovement : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		if (volumes <= 1) {
-			volumes = volumes + 0.75F*Time.deltaTime;
-			AudioListener.volume = volumes;
+		if (volume <= 1) {
+			volume = volume + 0.75F*Time.deltaTime;
+			AudioListener.volume = volume;
 
 		}
 		// Once a collision sets mSpeed to 0 it stays 0. Otherwise speed grows by 1 every 9
@@ -55,17 +55,17 @@ public class HeroMovement : MonoBehaviour {
 		// between 7 and 33.
 		if (Input.touchCount > 0){
 			if(Input.GetTouch(0).position.x > Screen.width/2 && transform.position.x < 33) {
-				rrSpeed = rSpeed;
+				sideSpeed = rSpeed;
 			}else if(Input.GetTouch(0).position.x < Screen.width/2 && transform.position.x > 7) {
-				rrSpeed = -rSpeed;
+				sideSpeed = -rSpeed;
 			}else
-			rrSpeed = 0;
-		}else rrSpeed = 0;
+			sideSpeed = 0;
+		}else sideSpeed = 0;
 
 
 		if (gameover == false) {
 			transform.Translate (0, 0, mSpeed * Time.deltaTime);
-			transform.Translate (rrSpeed * Time.deltaTime, 0, 0);
+			transform.Translate (sideSpeed * Time.deltaTime, 0, 0);
 		}
 	}
 }

@@ -12,39 +12,39 @@ public class deadAlpha : MonoBehaviour
 	{
 		sound1B = false;
 		sound2B = false;
-		starts = 1;
-		Color color = blood1.guiTexture.color;
-		color.a = 0;
-		blood1.guiTexture.color = color;
+		fade = 1;
+		Color blood1Color = blood1.guiTexture.color;
+		blood1Color.a = 0;
+		blood1.guiTexture.color = blood1Color;
 
-		Color color4 = blood2.guiTexture.color;
-		color4.a = 0;
-		blood2.guiTexture.color = color4;
-		Color color6 = guiTexture.color;
-		color6.a = RunnerController.alpha;
-		guiTexture.color = color6;
+		Color blood2Color = blood2.guiTexture.color;
+		blood2Color.a = 0;
+		blood2.guiTexture.color = blood2Color;
+		Color overlayColor = guiTexture.color;
+		overlayColor.a = RunnerController.alpha;
+		guiTexture.color = overlayColor;
 	}
 
 	public virtual void Update()
 	{
 		// First this overlay fades from alpha 1 to 0 over about one second. After that it follows
 		// RunnerController.alpha.
-		if (starts > 0)
+		if (fade > 0)
 		{
-			starts -= 1f * Time.deltaTime;
-			Color color = guiTexture.color;
-			color.a = starts;
-			guiTexture.color = color;
+			fade -= 1f * Time.deltaTime;
+			Color overlayColor = guiTexture.color;
+			overlayColor.a = fade;
+			guiTexture.color = overlayColor;
 		}
 		else
 		{
 			// Blood1 appears only once alpha passes 0.55. At alpha 0.8 its alpha is 1.0.
-			Color color3 = blood1.guiTexture.color;
-			color3.a = RunnerController.alpha * 4 - 2.2f;
-			blood1.guiTexture.color = color3;
-			Color color5 = guiTexture.color;
-			color5.a = RunnerController.alpha / 2.4f;
-			guiTexture.color = color5;
+			Color blood1Color = blood1.guiTexture.color;
+			blood1Color.a = RunnerController.alpha * 4 - 2.2f;
+			blood1.guiTexture.color = blood1Color;
+			Color overlayColor = guiTexture.color;
+			overlayColor.a = RunnerController.alpha / 2.4f;
+			guiTexture.color = overlayColor;
 
 			// sound2 plays once when alpha passes 0.45. sound1 plays once when alpha passes 0.25.
 			if (RunnerController.alpha * 4 - 1.8f > 0 && !sound1B)
@@ -76,5 +76,5 @@ public class deadAlpha : MonoBehaviour
 
 	public bool sound2B;
 
-	private float starts;
+	private float fade;
 }
